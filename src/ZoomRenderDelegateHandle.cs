@@ -1,0 +1,107 @@
+#pragma warning disable CS1591
+
+using System;
+using System.Collections.Concurrent;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Reflection;
+using _ENCHART;
+
+/// <summary>
+/// Same pinning scheme as the normal render handle, for the zoom callback that also receives a
+/// rectangle.
+/// </summary>
+internal class ZoomRenderDelegateHandle : IDisposable
+{		
+	public ZoomRenderDelegateHandle(object target, string Method)
+	{
+		var dtor = System.Delegate.CreateDelegate(typeof(ZoomRenderDelegateHandle.Delegator), target, Method);
+		Attach(dtor);
+	}
+
+	public ZoomRenderDelegateHandle(System.Delegate delegator)
+	{
+		Attach(delegator);
+	}
+
+	private unsafe delegate void Delegator(Byte* A_0, Int32* A_1, Int32* A_2, Int16* A_3, LL_RECT* A_4);
+
+	/// <summary>
+	/// Replaces any earlier delegate; passing null just detaches.
+	/// </summary>
+	public void Attach(System.Delegate target)
+	{
+		if (this.delegator != null)
+		{
+			this.detach();
+		}
+
+		
+		if (target != null)
+		{
+			// Throws unless the delegate is of this class's five-argument Delegator type.
+			var delegator = (Delegator)target;
+			this.delegator = delegator;
+			// Without this handle the delegate could be collected while native code still calls
+			// its pointer.
+			Handle = System.Runtime.InteropServices.GCHandle.Alloc(delegator);
+			HandlePtr = Marshal.GetFunctionPointerForDelegate(this.delegator);
+		}
+		GC.KeepAlive(this);
+	}
+
+	private Delegator delegator;
+	public void detach()
+	{
+		if(Handle.IsAllocated)			
+			Handle.Free();
+		this.delegator = null;
+		HandlePtr = IntPtr.Zero;
+	}
+
+	private System.Runtime.InteropServices.GCHandle Handle;
+
+	private IntPtr HandlePtr;
+
+	/// <summary>
+	/// Throws NullReferenceException once detached.
+	/// </summary>
+	public object Target 
+	{ 
+		get
+		{
+			object obj = delegator.Target;
+			GC.KeepAlive(this);
+			return obj;
+		}
+	}
+	public System.Reflection.MethodInfo Method 
+	{ 
+		get
+		{
+			MethodInfo methodInfo = this.delegator.Method;
+			GC.KeepAlive(this);
+			return methodInfo;
+		}
+	}
+
+	[HandleProcessCorruptedStateExceptions]
+	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	{
+		if (A_0)
+		{
+			this.detach();
+			return;
+		}
+		this.detach();
+	}
+
+	public void Dispose()
+	{
+		Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+
+}
+#pragma warning restore CS1591

@@ -1,0 +1,71 @@
+#region Using Directives
+
+using System;
+using System.Windows;
+using System.Device.Location;
+using _ENCHART;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+#endregion
+
+
+namespace _ENCHART_PRESENTATION
+{
+    public unsafe partial class AreaLayerRef : IDisposable
+    {
+        private _ENCHART.IEnChart* m_iChart;
+
+        private _ENCHART.IEnChartArea* m_iLayer;
+
+        /// <summary>
+        /// Returns null instead of throwing when no chart interface is given, so callers must check
+        /// the result.
+        /// </summary>
+        public static AreaLayerRef Create(IEnChart* iChart)
+        {
+            return iChart != null ? new AreaLayerRef(iChart) : (AreaLayerRef)null;
+        }
+
+        public static AreaLayerRef CreateWidthLayerID(IEnChart* iChart, byte layerid)
+        {
+            return iChart != null ? new AreaLayerRef(iChart, layerid) : (AreaLayerRef)null;
+        }
+
+        /// <summary>
+        /// Returns 0 without a native call when the layer interface is null; the native int result
+        /// is cut down to short.
+        /// </summary>
+        public short SetUseSubBrightness(short fuse)
+        {
+            var ptr = m_iLayer;
+            int num;
+            if (unchecked(ptr != null))
+                num = Module1.SetUseSubBrightness((IEnChartLayer*)ptr, (int)fuse);
+            else
+                num = 0;
+            // Keeps this wrapper reachable until the native call has returned, so no finalizer
+            // runs mid-call.
+            GC.KeepAlive((object)this);
+            return unchecked((short)num);
+        }
+
+
+        private void __uninit()
+        {
+        }
+
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        {
+            if (A_0)
+                this.__uninit();
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize((object)this);
+            GC.KeepAlive((object)this);
+        }
+    }
+}

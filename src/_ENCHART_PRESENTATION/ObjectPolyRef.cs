@@ -1,0 +1,67 @@
+#region Using Directives
+
+using System.Windows;
+using System.Device.Location;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using _ENCHART_PRESENTATION;
+using _ENCHART;
+
+#endregion
+
+
+namespace _ENCHART_PRESENTATION
+{
+    /// <summary>
+    /// Wraps one native polygon object and its vertex list; freed the same way as the rectangle
+    /// wrapper.
+    /// </summary>
+    public unsafe class ObjectPolyRef : ObjectInfoRef
+    {
+        [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected override void Dispose(
+            [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] 
+    bool A_0)
+        {
+            if (A_0)
+            {
+                try
+                {
+                    __uninit();
+                    return;
+                }
+                finally
+                {
+                    base.Dispose(true);
+                }
+            }
+            else
+            {
+                base.Dispose(false);
+            }
+        }
+        
+        private void __uninit()
+        {
+            checked
+            {
+                if (m_vtx != null)
+                {
+                    m_vtx.Clear();
+                    m_vtx = null;
+                }
+
+                _ENCHART._t_obj_poly_* ptr = m_poly;
+                // The pointer is nulled after delete, so a repeated Dispose skips this block.
+                if (unchecked(ptr != null))
+                {
+                    Module1.delete((void*)ptr, 524302uL);
+                    m_poly = null;
+                }
+            }
+        }
+        private _ENCHART._t_obj_poly_* m_poly;
+
+        private List<GeoCoordinate> m_vtx;
+    }
+}

@@ -1,0 +1,63 @@
+#region Using Directives
+
+using System.Windows;
+using System.Device.Location;
+using _ENCHART_PRESENTATION;
+using _ENCHART;
+
+#endregion
+
+
+namespace _ENCHART_PRESENTATION
+{
+    /// <summary>
+    /// Wraps one native range circle around a single centre coordinate.
+    /// </summary>
+    public unsafe class ObjectRangeCircleRef : ObjectInfoRef
+    {
+        [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected override void Dispose(
+            [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] 
+    bool A_0)
+        {
+            if (A_0)
+            {
+                try
+                {
+                    __uninit();
+                    return;
+                }
+                finally
+                {
+                    base.Dispose(true);
+                }
+            }
+            else
+            {
+                base.Dispose(false);
+            }
+        }
+ 
+        private void __uninit()
+        {
+            checked
+            {
+                if (m_vtx != null)
+                {
+                    m_vtx = null;
+                }
+
+                _ENCHART._t_obj_range_circle2_* ptr = m_obj;
+                // Guard plus reset keeps a second Dispose from deleting the circle block again.
+                if (unchecked(ptr != null))
+                {
+                    Module1.delete((void*)ptr, 58uL);
+                    m_obj = null;
+                }
+            }
+        }
+        private _ENCHART._t_obj_range_circle2_* m_obj;
+
+        private GeoCoordinate m_vtx;
+    }
+}

@@ -1,0 +1,75 @@
+#region Using Directives
+
+using System.Windows;
+using System.Device.Location;
+using System.Collections.Generic;
+using System.Runtime.InteropServices;
+using _ENCHART_PRESENTATION;
+using _ENCHART;
+
+#endregion
+
+
+namespace _ENCHART_PRESENTATION
+{
+    /// <summary>
+    /// Wraps one native rectangle object; disposing frees the native block and drops the vertex
+    /// list, then lets the base class finish.
+    /// </summary>
+    public unsafe class ObjectRectRef : ObjectInfoRef
+    {
+        [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected override void Dispose(
+            [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] 
+    bool A_0)
+        {
+            // Only an explicit Dispose frees the native block; finalization goes straight to the
+            // base.
+            if (A_0)
+            {
+                try
+                {
+                    __uninit();
+                    return;
+                }
+                finally
+                {
+                    // Runs even if freeing the native block throws, so base cleanup is never
+                    // skipped.
+                    base.Dispose(true);
+                }
+            }
+            else
+            {
+                base.Dispose(false);
+            }
+        }
+        
+        private void __uninit()
+        {
+            checked
+            {
+                if (m_vtx != null)
+                {
+                    m_vtx.Clear();
+                    m_vtx = null;
+                }
+
+                _ENCHART._t_obj_rect_* ptr = m_rect;
+                // Null check lets Dispose run twice without a double delete, because the pointer
+                // is cleared after freeing.
+                if (unchecked(ptr != null))
+                {
+                    Module1.delete((void*)ptr, 62uL);
+                    m_rect = null;
+                }
+            }
+        }
+        private List<GeoCoordinate> m_vtx;
+
+        private _ENCHART._t_obj_rect_* m_rect;
+
+        public float Rotation
+        { set { } }
+    }
+}

@@ -1,0 +1,57 @@
+#region Using Directives
+
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.ExceptionServices;
+using _ENCHART;
+
+#endregion
+
+namespace _ENCHART_PRESENTATION
+{
+    /// <summary>
+    /// Owns one presentation object and disposes it when itself is disposed.
+    /// </summary>
+    public class enChartClr : IDisposable
+    {
+        private enChartPresentation m_iChart;
+
+        public enChartClr()
+        {
+            m_iChart = null;
+        }
+
+       
+        /// <summary>
+        /// Disposing and clearing the field makes a second Dispose a no-op.
+        /// </summary>
+        private void __uninit()
+        {
+           
+            var ptr2 = m_iChart;
+            if (unchecked(ptr2 != null))
+            {
+                ((IDisposable)ptr2).Dispose();
+            }
+            m_iChart = null;
+        }
+
+        public enChartPresentation Presentation()
+        { return m_iChart; }
+
+        [HandleProcessCorruptedStateExceptions]
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        {
+            if (A_0)
+            {
+                this.__uninit();
+            }
+        }
+        public void Dispose()
+        {
+            Dispose(true);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+        }
+    }
+}

@@ -1,0 +1,195 @@
+#region Using Directives
+
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Windows.Controls;
+using System.Windows;
+using System.Device.Location;
+using _ENCHART;
+using System.Device;
+using System.Runtime.ExceptionServices;
+
+#endregion
+
+
+namespace _ENCHART_PRESENTATION
+{
+    public unsafe partial class enChartPresentation : IDisposable
+    {
+        /// <summary>
+        /// Subscribers get every normal frame; Combine and Remove build new delegate lists rather
+        /// than changing the old one.
+        /// </summary>
+        public event RenderEvent OnRenderEvent {
+            add
+            {
+                this.renderEvent = (RenderEvent)(global::System.Delegate.Combine((global::System.Delegate) this.renderEvent, (global::System.Delegate) value));
+                GC.KeepAlive((object)this);
+            }
+            remove
+            {
+                this.renderEvent = (RenderEvent)(global::System.Delegate.Remove((global::System.Delegate) this.renderEvent, (global::System.Delegate) value));
+                GC.KeepAlive((object)this);
+            }
+        }
+
+        /// <summary>
+        /// Subscribers get every zoomed frame with the same buffer arguments as the normal event.
+        /// </summary>
+        public event RenderEvent OnZoomRenderEvent {
+            add
+            {
+                this.renderZoomEvent = (RenderEvent)(global::System.Delegate.Combine((global::System.Delegate) this.renderZoomEvent, (global::System.Delegate) value));
+                GC.KeepAlive((object)this);
+            }
+            remove
+            {
+                this.renderZoomEvent = (RenderEvent)(global::System.Delegate.Remove((global::System.Delegate) this.renderZoomEvent, (global::System.Delegate) value));
+                GC.KeepAlive((object)this);
+            }
+        }
+
+        private EnChartRef m_pChart;
+
+        private LayerMgrRef m_pLayerMgr;
+
+        private RenderOptionRef m_pRenderOption;
+
+        private AreaLayerRef m_pAreaLayer;
+
+        private OverlayLayerRef m_pOverlayLayer;
+
+        private OwnShipLayerRef m_pOwnShipLayer;
+
+        private SymbolLayerRef m_pSymbolLayer;
+
+        private AreaLayerRef m_pTopLayer;
+
+        private EnChartTraceRef m_pTrace;
+
+        private CEnChartBase* m_iChart;
+
+        /// <summary>
+        /// Holds the native callback for normal frames; it must stay alive as long as native code
+        /// may call it.
+        /// </summary>
+        private RenderDelegateHandle renderDelegate;
+
+        private RenderEvent renderEvent;
+
+        private ZoomRenderDelegateHandle renderZoomDelegate;
+
+
+        private RenderEvent renderZoomEvent;
+
+        /// <summary>
+        /// The handler is read twice here, so a concurrent unsubscribe between the check and the
+        /// call can leave it null.
+        /// </summary>
+        [System.Runtime.CompilerServices.SpecialName]
+        public void raise_OnRenderEvent(IntPtr data, int Width, int Height, short stride)
+        {
+            if (this.renderEvent != null)
+            {
+                // The buffer is passed as a raw pointer, not copied; handlers must copy it before
+                // returning if they keep it.
+                this.renderEvent(data, Width, Height, stride);
+            }
+            GC.KeepAlive((object)this);
+        }
+
+        [System.Runtime.CompilerServices.SpecialName]
+        public void raise_OnZoomRenderEvent(IntPtr data, int Width, int Height, short stride)
+        {
+            if (this.renderZoomEvent != null)
+            {
+                this.renderZoomEvent(data, Width, Height, stride);
+            }
+            GC.KeepAlive((object)this);
+        }
+
+        private HWND__* m_hWnd;
+
+        public void Set()
+        {
+        }
+
+        public EnChartRef GetChart()
+        { return m_pChart; }
+
+        public LayerMgrRef GetLayerMgr()
+        { return m_pLayerMgr; }
+
+        public RenderOptionRef GetRenderOption()
+        { return m_pRenderOption; }
+
+        public AreaLayerRef GetAreaLayer()
+        { return m_pAreaLayer; }
+
+        public OverlayLayerRef GetOverlayLayer()
+        { return m_pOverlayLayer; }
+
+        public OwnShipLayerRef GetOwnShipLayer()
+        { return m_pOwnShipLayer; }
+
+        public SymbolLayerRef GetSymbolLayer()
+        { return m_pSymbolLayer; }
+
+        public AreaLayerRef GetTopLayer()
+        { return m_pTopLayer; }
+
+        public EnChartTraceRef GetTrace()
+        { return m_pTrace; }
+
+        /// <summary>
+        /// Copies sz bytes into a managed array; sizes above int range overflow the int cast
+        /// unchecked.
+        /// </summary>
+        private unsafe byte[] convertByteArray(byte* data, ulong sz)
+        {
+            int num = (int)sz;
+            var array = new byte[num];
+            Marshal.Copy((IntPtr)(void*)data, array, 0, num);
+            GC.KeepAlive((object)this);
+            return array;
+        }
+
+        /// <summary>
+        /// Callback from native code: dereferences the size pointers and raises the normal frame
+        /// event.
+        /// </summary>
+        private unsafe void Render(byte* byteBuf, int* width, int* height, short* stride)
+        {
+            raise_OnRenderEvent(new IntPtr((void*)byteBuf), *width, *height, *stride);
+            GC.KeepAlive((object)this);
+        }
+
+        /// <summary>
+        /// The rectangle argument is not forwarded to subscribers.
+        /// </summary>
+        private void RenderZoom(byte* byteBuf, int* width, int* height, short* stride, LL_RECT* llrect)
+        {
+            raise_OnZoomRenderEvent(new IntPtr((void*)byteBuf), *width, *height, *stride);
+            GC.KeepAlive((object)this);
+        }
+
+        /// <summary>
+        /// Only explicit Dispose releases resources; finalization does nothing here.
+        /// </summary>
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        {
+            if (A_0)
+            {
+                this.__uninit();
+            }
+        }
+
+        public void Dispose()
+        {
+            this.Dispose(true);
+            GC.SuppressFinalize((object)this);
+            GC.KeepAlive((object)this);
+        }
+    }
+}
