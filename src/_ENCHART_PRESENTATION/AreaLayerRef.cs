@@ -18,6 +18,18 @@ namespace _ENCHART_PRESENTATION
 
         private _ENCHART.IEnChartArea* m_iLayer;
 
+        private AreaLayerRef(IEnChart* iChart)
+        {
+            m_iChart = iChart;
+            m_iLayer = iChart->GetArea();
+        }
+
+        private AreaLayerRef(IEnChart* iChart, byte layerid)
+        {
+            m_iChart = iChart;
+            m_iLayer = iChart->GetLayerMgr()->GetLayer(layerid);
+        }
+
         /// <summary>
         /// Returns null instead of throwing when no chart interface is given, so callers must check
         /// the result.

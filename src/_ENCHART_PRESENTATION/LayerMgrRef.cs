@@ -21,6 +21,13 @@ namespace _ENCHART_PRESENTATION
 
         private Dictionary<byte, AreaLayerRef> m_dictLayer;
 
+        private LayerMgrRef(IEnChart* iChart)
+        {
+            m_iChart = iChart;
+            m_iLayerMgr = iChart->GetLayerMgr();
+            m_dictLayer = new Dictionary<byte, AreaLayerRef>();
+        }
+
         /// <summary>
         /// Only empties the cache; the cached layer wrappers are not disposed here.
         /// </summary>

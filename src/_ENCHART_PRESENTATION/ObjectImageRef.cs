@@ -16,6 +16,11 @@ namespace _ENCHART_PRESENTATION
     /// </summary>
     public unsafe class ObjectImageRef : ObjectInfoRef
     {
+        public ObjectImageRef(_ENCHART._t_obj_image_* obj) : base((_t_obj_info_*)obj)
+        {
+            m_image = obj;
+        }
+
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected override void Dispose(
             [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] 

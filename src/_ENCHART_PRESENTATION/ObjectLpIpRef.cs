@@ -17,6 +17,11 @@ namespace _ENCHART_PRESENTATION
     /// </summary>
     public unsafe class ObjectLpIpRef : ObjectInfoRef
     {
+        public ObjectLpIpRef(_ENCHART._t_obj_lp_ip_* obj) : base((_t_obj_info_*)obj)
+        {
+            m_lpip = obj;
+        }
+
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected override void Dispose(
             [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] 

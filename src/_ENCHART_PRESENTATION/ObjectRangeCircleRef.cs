@@ -15,6 +15,11 @@ namespace _ENCHART_PRESENTATION
     /// </summary>
     public unsafe class ObjectRangeCircleRef : ObjectInfoRef
     {
+        public ObjectRangeCircleRef(_ENCHART._t_obj_range_circle2_* obj) : base((_t_obj_info_*)obj)
+        {
+            m_obj = obj;
+        }
+
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected override void Dispose(
             [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] 

@@ -18,6 +18,11 @@ namespace _ENCHART_PRESENTATION
     /// </summary>
     public unsafe class ObjectRectRef : ObjectInfoRef
     {
+        public ObjectRectRef(_ENCHART._t_obj_rect_* obj) : base((_t_obj_info_*)obj)
+        {
+            m_rect = obj;
+        }
+
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected override void Dispose(
             [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] 

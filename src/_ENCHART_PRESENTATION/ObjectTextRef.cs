@@ -16,6 +16,11 @@ namespace _ENCHART_PRESENTATION
     /// </summary>
     public unsafe class ObjectTextRef : ObjectInfoRef
     {
+        public ObjectTextRef(_ENCHART._t_obj_text_* obj) : base((_t_obj_info_*)obj)
+        {
+            m_obj = obj;
+        }
+
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected override void Dispose(
             [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] 

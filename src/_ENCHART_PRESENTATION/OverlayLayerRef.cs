@@ -16,6 +16,12 @@ namespace _ENCHART_PRESENTATION
 
         private _ENCHART.IEnChartOverlay* m_iLayer;
 
+        private OverlayLayerRef(IEnChart* iChart)
+        {
+            m_iChart = iChart;
+            m_iLayer = iChart->GetOverlay();
+        }
+
         /// <summary>
         /// Returns null instead of throwing when no chart interface is given.
         /// </summary>

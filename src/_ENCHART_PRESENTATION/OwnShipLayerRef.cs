@@ -16,6 +16,12 @@ namespace _ENCHART_PRESENTATION
 
         private _ENCHART.IEnChartOwnShip* m_iLayer;
 
+        private OwnShipLayerRef(IEnChart* iChart)
+        {
+            m_iChart = iChart;
+            m_iLayer = iChart->GetOwnShip();
+        }
+
         /// <summary>
         /// Returns null instead of throwing when no chart interface is given.
         /// </summary>

@@ -18,6 +18,12 @@ namespace _ENCHART_PRESENTATION
 
         private _ENCHART.IEnChartRenderOption* m_iRenderOption;
 
+        private RenderOptionRef(IEnChart* iChart)
+        {
+            m_iChart = iChart;
+            m_iRenderOption = iChart->GetRenderOption();
+        }
+
         /// <summary>
         /// Returns null instead of throwing when no chart interface is given.
         /// </summary>

@@ -18,6 +18,13 @@ namespace _ENCHART_PRESENTATION
 
         private _ENCHART.IEnChartSymbol* m_iLayer;
 
+        private SymbolLayerRef(IEnChart* iChart, CEnChartBase* iBase)
+        {
+            m_iBase = iBase;
+            m_iChart = iChart;
+            m_iLayer = iChart->GetSymbol();
+        }
+
         /// <summary>
         /// Only the chart pointer is checked; a null base pointer is passed on unchanged.
         /// </summary>

@@ -3,6 +3,11 @@ namespace _ENCHART_PRESENTATION {
         private unsafe _ENCHART.IEnChart* m_iChart;
         private unsafe _ENCHART.IEnChartTraceMap* m_iTrace;
 
+        private unsafe EnChartTraceRef(_ENCHART.IEnChart* iChart) {
+            m_iChart = iChart;
+            m_iTrace = iChart->GetTraceMap();
+        }
+
         /// <summary>
         /// Returns null for a null chart pointer instead of throwing.
         /// </summary>
@@ -49,6 +54,10 @@ namespace _ENCHART_PRESENTATION {
         private unsafe _ENCHART._t_obj_point_* m_obj;
         private System.Device.Location.GeoCoordinate m_vtx;
 
+        public unsafe ObjectPointRef(_ENCHART._t_obj_point_* obj) : base((_ENCHART._t_obj_info_*)obj) {
+            m_obj = obj;
+        }
+
         /// <summary>
         /// Drops the managed vertex, then frees the native point as a 44-byte block. The pointer is
         /// set to null after delete so a second Dispose skips it.
@@ -85,6 +94,10 @@ namespace _ENCHART_PRESENTATION {
     public partial class ObjectLineRef : ObjectInfoRef {
         private unsafe _ENCHART._t_obj_line_* m_line;
         private System.Collections.Generic.List<System.Device.Location.GeoCoordinate> m_vtx;
+
+        public unsafe ObjectLineRef(_ENCHART._t_obj_line_* obj) : base((_ENCHART._t_obj_info_*)obj) {
+            m_line = obj;
+        }
 
         /// <summary>
         /// The vertex list is emptied and released before the native line is freed.
@@ -123,6 +136,10 @@ namespace _ENCHART_PRESENTATION {
         private unsafe _ENCHART._t_obj_ellipse_* m_ellipse;
         private System.Device.Location.GeoCoordinate m_vtx;
 
+        public unsafe ObjectEllipseRef(_ENCHART._t_obj_ellipse_* obj) : base((_ENCHART._t_obj_info_*)obj) {
+            m_ellipse = obj;
+        }
+
         private unsafe void ReleaseNative() {
             if (m_vtx != (System.Device.Location.GeoCoordinate)null) {
                 m_vtx = null;
@@ -152,6 +169,10 @@ namespace _ENCHART_PRESENTATION {
     public partial class ObjectEllipse2Ref : ObjectInfoRef {
         private unsafe _ENCHART._t_obj_ellipse2_* m_dounut;
         private System.Device.Location.GeoCoordinate m_vtx;
+
+        public unsafe ObjectEllipse2Ref(_ENCHART._t_obj_ellipse2_* obj) : base((_ENCHART._t_obj_info_*)obj) {
+            m_dounut = obj;
+        }
 
         private unsafe void ReleaseNative() {
             if (m_vtx != (System.Device.Location.GeoCoordinate)null) {
@@ -183,6 +204,10 @@ namespace _ENCHART_PRESENTATION {
         private unsafe _ENCHART._t_obj_sector_* m_sector;
         private System.Device.Location.GeoCoordinate m_vtx;
 
+        public unsafe ObjectSectorRef(_ENCHART._t_obj_sector_* obj) : base((_ENCHART._t_obj_info_*)obj) {
+            m_sector = obj;
+        }
+
         private unsafe void ReleaseNative() {
             if (m_vtx != (System.Device.Location.GeoCoordinate)null) {
                 m_vtx = null;
@@ -213,6 +238,10 @@ namespace _ENCHART_PRESENTATION {
     public partial class ObjectSector2Ref : ObjectInfoRef {
         private unsafe _ENCHART._t_obj_sector2_* m_sector;
         private System.Device.Location.GeoCoordinate m_vtx;
+
+        public unsafe ObjectSector2Ref(_ENCHART._t_obj_sector2_* obj) : base((_ENCHART._t_obj_info_*)obj) {
+            m_sector = obj;
+        }
 
         private unsafe void ReleaseNative() {
             if (m_vtx != (System.Device.Location.GeoCoordinate)null) {

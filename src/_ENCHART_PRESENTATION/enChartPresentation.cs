@@ -15,8 +15,27 @@ using System.Runtime.ExceptionServices;
 
 namespace _ENCHART_PRESENTATION
 {
+    public delegate void RenderEvent(IntPtr data, int Width, int Height, short stride);
+
     public unsafe partial class enChartPresentation : IDisposable
     {
+        /// <summary>
+        /// Destroys the engine chart first, so that no callback comes after the handles are freed;
+        /// a second call has no chart left to destroy.
+        /// </summary>
+        private void __uninit()
+        {
+            var ptr = m_iChart;
+            if (unchecked(ptr != null))
+            {
+                CEnChartBase.Destroy(ptr);
+                m_iChart = null;
+            }
+            foreach (IDisposable part in new IDisposable[] { renderDelegate, renderZoomDelegate, m_pChart, m_pLayerMgr,
+                m_pRenderOption, m_pAreaLayer, m_pOverlayLayer, m_pOwnShipLayer, m_pSymbolLayer, m_pTopLayer, m_pTrace })
+                part.Dispose();
+        }
+
         /// <summary>
         /// Subscribers get every normal frame; Combine and Remove build new delegate lists rather
         /// than changing the old one.
