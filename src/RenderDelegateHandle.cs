@@ -64,7 +64,7 @@ internal class RenderDelegateHandle : IDisposable
 
 	private System.Runtime.InteropServices.GCHandle Handle;
 
-	private IntPtr HandlePtr;
+	internal IntPtr HandlePtr;
 
 	/// <summary>
 	/// Throws NullReferenceException once detached, because the delegate is null.

@@ -61,7 +61,7 @@ internal class ZoomRenderDelegateHandle : IDisposable
 
 	private System.Runtime.InteropServices.GCHandle Handle;
 
-	private IntPtr HandlePtr;
+	internal IntPtr HandlePtr;
 
 	/// <summary>
 	/// Throws NullReferenceException once detached.

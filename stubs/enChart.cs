@@ -1,5 +1,6 @@
 // Stand-in for the native enChart engine (a renderer) that the wrappers drive, namespace _ENCHART.
-// It draws no chart. Its interfaces live in unmanaged memory, as the native ones do.
+// It draws no chart: when a layer's sub-brightness is set it redraws one plain grey frame through
+// each render callback. Its interfaces live in unmanaged memory, as the native ones do.
 using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
@@ -21,11 +22,12 @@ namespace _ENCHART
         internal int m_bUseSubBrightness;
 
         /// <summary>
-        /// Keeps the flag and returns 1.
+        /// Keeps the flag, redraws the view and returns 1.
         /// </summary>
         internal int SetUseSubBrightness(int fuse)
         {
             m_bUseSubBrightness = fuse;
+            CEnChartBase.Draw(m_pBase, fuse != 0);
             return 1;
         }
     }
@@ -107,6 +109,14 @@ namespace _ENCHART
 
         internal IEnChartTraceMap m_traceMap;
 
+        private LL_RECT m_view;
+
+        private IntPtr m_render;
+
+        private IntPtr m_zoomRender;
+
+        private const byte Grey = 0xC0;
+
         public static CEnChartBase* Create()
         {
             var chart = (CEnChartBase*)Marshal.AllocHGlobal(sizeof(CEnChartBase));
@@ -123,6 +133,40 @@ namespace _ENCHART
             for (int id = 0; id < 256; id++)
                 Marshal.FreeHGlobal((IntPtr)chart->m_layerMgr.m_layers[id]);
             Marshal.FreeHGlobal((IntPtr)chart);
+        }
+
+        /// <summary>
+        /// The native functions that receive each normal and each zoomed frame.
+        /// </summary>
+        public void SetRenderCallback(IntPtr render, IntPtr zoomRender)
+        {
+            m_render = render;
+            m_zoomRender = zoomRender;
+        }
+
+        /// <summary>
+        /// Draws a 640x480 frame and a 160x120 zoomed frame of the view, BGRA, in one grey level
+        /// that is halved while sub-brightness is on.
+        /// </summary>
+        internal static void Draw(CEnChartBase* chart, bool subBrightness)
+        {
+            byte grey = subBrightness ? (byte)(Grey / 2) : Grey;
+            DrawFrame(640, 480, grey, chart->m_render, null);
+            DrawFrame(160, 120, grey, chart->m_zoomRender, &chart->m_view);
+        }
+
+        private static void DrawFrame(int width, int height, byte grey, IntPtr callback, LL_RECT* view)
+        {
+            short stride = (short)(width * 4);
+            int size = stride * height;
+            byte* frame = (byte*)Marshal.AllocHGlobal(size);
+            for (int i = 0; i < size; i++)
+                frame[i] = grey;
+            if (view == null)
+                ((delegate* unmanaged[Cdecl]<byte*, int*, int*, short*, void>)(void*)callback)(frame, &width, &height, &stride);
+            else
+                ((delegate* unmanaged[Cdecl]<byte*, int*, int*, short*, LL_RECT*, void>)(void*)callback)(frame, &width, &height, &stride, view);
+            Marshal.FreeHGlobal((IntPtr)frame);
         }
     }
 

@@ -18,7 +18,7 @@ namespace _ENCHART_PRESENTATION
 
         public enChartClr()
         {
-            m_iChart = null;
+            m_iChart = new enChartPresentation();
         }
 
        

@@ -20,6 +20,29 @@ namespace _ENCHART_PRESENTATION
     public unsafe partial class enChartPresentation : IDisposable
     {
         /// <summary>
+        /// Creates the engine chart and its parts, then hands the engine the two render callbacks.
+        /// </summary>
+        public enChartPresentation()
+        {
+            var iBase = CEnChartBase.Create();
+            var iChart = (IEnChart*)iBase;
+            m_iChart = iBase;
+            m_pChart = EnChartRef.Create(iChart);
+            m_pLayerMgr = LayerMgrRef.Create(iChart);
+            m_pRenderOption = RenderOptionRef.Create(iChart);
+            m_pAreaLayer = AreaLayerRef.Create(iChart);
+            m_pOverlayLayer = OverlayLayerRef.Create(iChart);
+            m_pOwnShipLayer = OwnShipLayerRef.Create(iChart);
+            m_pSymbolLayer = SymbolLayerRef.Create(iChart, iBase);
+            // GetUserLayer keeps ids 8 to 254 for users; the top layer is 255.
+            m_pTopLayer = AreaLayerRef.CreateWidthLayerID(iChart, 255);
+            m_pTrace = EnChartTraceRef.Create(iChart);
+            renderDelegate = new RenderDelegateHandle(this, "Render");
+            renderZoomDelegate = new ZoomRenderDelegateHandle(this, "RenderZoom");
+            iBase->SetRenderCallback(renderDelegate.HandlePtr, renderZoomDelegate.HandlePtr);
+        }
+
+        /// <summary>
         /// Destroys the engine chart first, so that no callback comes after the handles are freed;
         /// a second call has no chart left to destroy.
         /// </summary>
