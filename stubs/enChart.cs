@@ -27,7 +27,7 @@ namespace _ENCHART
         internal int SetUseSubBrightness(int fuse)
         {
             m_bUseSubBrightness = fuse;
-            CEnChartBase.Draw(m_pBase, fuse != 0);
+            CEnChartBase.Draw(m_pBase, m_bUseSubBrightness != 0);
             return 1;
         }
     }
