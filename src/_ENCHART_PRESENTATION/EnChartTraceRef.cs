@@ -1,0 +1,33 @@
+namespace _ENCHART_PRESENTATION {
+    public partial class EnChartTraceRef : System.IDisposable {
+        private unsafe _ENCHART.IEnChart* m_iChart;
+        private unsafe _ENCHART.IEnChartTraceMap* m_iTrace;
+
+        private unsafe EnChartTraceRef(_ENCHART.IEnChart* iChart) {
+            m_iChart = iChart;
+            m_iTrace = iChart->GetTraceMap();
+        }
+
+        /// <summary>
+        /// Returns null for a null chart pointer instead of throwing.
+        /// </summary>
+        public static unsafe EnChartTraceRef Create(_ENCHART.IEnChart* iChart) {
+            EnChartTraceRef b;
+            if (iChart != null) {
+                b = new EnChartTraceRef(iChart);
+            } else {
+                b = null;
+            }
+            return b;
+        }
+
+        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
+        }
+
+        public void Dispose() {
+            Dispose(true);
+            System.GC.SuppressFinalize((object)this);
+            System.GC.KeepAlive((object)this);
+        }
+    }
+}

@@ -1,0 +1,35 @@
+namespace _ENCHART_PRESENTATION {
+    public partial class ObjectEllipse2Ref : ObjectInfoRef {
+        private unsafe _ENCHART._t_obj_ellipse2_* m_dounut;
+        private System.Device.Location.GeoCoordinate m_vtx;
+
+        public unsafe ObjectEllipse2Ref(_ENCHART._t_obj_ellipse2_* obj) : base((_ENCHART._t_obj_info_*)obj) {
+            m_dounut = obj;
+        }
+
+        private unsafe void ReleaseNative() {
+            if (m_vtx != (System.Device.Location.GeoCoordinate)null) {
+                m_vtx = null;
+            }
+            _ENCHART._t_obj_ellipse2_* b = m_dounut;
+            if (b != null) {
+                // The field named m_dounut holds the ellipse2 object and is freed with size 50.
+                Module1.delete((void*)b, 50ul);
+                m_dounut = null;
+            }
+        }
+
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
+            if (A_0) {
+                try {
+                    ReleaseNative();
+                } finally {
+                    base.Dispose(true);
+                }
+            } else {
+                base.Dispose(false);
+            }
+        }
+    }
+}

@@ -1,0 +1,42 @@
+namespace _ENCHART_PRESENTATION {
+    public partial class ObjectLineRef : ObjectInfoRef {
+        private unsafe _ENCHART._t_obj_line_* m_line;
+        private System.Collections.Generic.List<System.Device.Location.GeoCoordinate> m_vtx;
+
+        public unsafe ObjectLineRef(_ENCHART._t_obj_line_* obj) : base((_ENCHART._t_obj_info_*)obj) {
+            m_line = obj;
+        }
+
+        /// <summary>
+        /// The vertex list is emptied and released before the native line is freed.
+        /// </summary>
+        private unsafe void ReleaseNative() {
+            _ENCHART._t_obj_line_* b;
+            System.Collections.Generic.List<System.Device.Location.GeoCoordinate> h = m_vtx;
+            if (h != null) {
+                h.Clear();
+                m_vtx = null;
+            }
+            b = m_line;
+            if (b != null) {
+                // The size 60 must match the native line type; a different type needs its own
+                // size.
+                Module1.delete((void*)b, 60ul);
+                m_line = null;
+            }
+        }
+
+        [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
+            if (A_0) {
+                try {
+                    ReleaseNative();
+                } finally {
+                    base.Dispose(true);
+                }
+            } else {
+                base.Dispose(false);
+            }
+        }
+    }
+}
