@@ -24,7 +24,7 @@ internal class ZoomRenderDelegateHandle : IDisposable
 		Attach(delegator);
 	}
 
-	private unsafe delegate void Delegator(Byte* A_0, Int32* A_1, Int32* A_2, Int16* A_3, LL_RECT* A_4);
+	private unsafe delegate void Delegator(Byte* byteBuf, Int32* width, Int32* height, Int16* stride, LL_RECT* llrect);
 
 	/// <summary>
 	/// Replaces any earlier delegate; passing null just detaches.
@@ -86,9 +86,9 @@ internal class ZoomRenderDelegateHandle : IDisposable
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			this.detach();
 			return;

@@ -67,9 +67,9 @@ namespace _ENCHART_PRESENTATION
         {
         }
 
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
                 this.__uninit();
         }
 

@@ -24,7 +24,7 @@ namespace _ENCHART_PRESENTATION {
         }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
+        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
         }
         /// <summary>
         /// Standard dispose pattern: the disposing path runs, then finalization is suppressed;

@@ -9,7 +9,7 @@ namespace _ENCHART_PRESENTATION {
             m_info = info;
         }
 
-        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
+        protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
         }
         public void Dispose() {
             Dispose(true);

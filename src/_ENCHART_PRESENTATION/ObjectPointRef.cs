@@ -23,10 +23,10 @@ namespace _ENCHART_PRESENTATION {
         }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0) {
+        protected override void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {
             // Native memory is freed only when disposing is true; the finalizer path frees nothing
             // here.
-            if (A_0) {
+            if (disposing) {
                 try {
                     ReleaseNative();
                 } finally {

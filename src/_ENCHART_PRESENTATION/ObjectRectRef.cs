@@ -26,11 +26,11 @@ namespace _ENCHART_PRESENTATION
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected override void Dispose(
             [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] 
-    bool A_0)
+    bool disposing)
         {
             // Only an explicit Dispose frees the native block; finalization goes straight to the
             // base.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -24,9 +24,9 @@ namespace _ENCHART_PRESENTATION
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected override void Dispose(
             [global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] 
-    bool A_0)
+    bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -219,9 +219,9 @@ namespace _ENCHART_PRESENTATION
         /// <summary>
         /// Only explicit Dispose releases resources; finalization does nothing here.
         /// </summary>
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 this.__uninit();
             }
