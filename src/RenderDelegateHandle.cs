@@ -12,11 +12,10 @@ using System.Reflection;
 /// </summary>
 internal class RenderDelegateHandle : IDisposable
 {		
-	public RenderDelegateHandle(object target, string Method)
+	public RenderDelegateHandle(object target, string method)
 	{
 		// Throws if the named method does not match the Delegator signature.
-		var dtor = System.Delegate.CreateDelegate(typeof(RenderDelegateHandle.Delegator), target, Method);
-		Attach(dtor);
+		Attach(System.Delegate.CreateDelegate(typeof(RenderDelegateHandle.Delegator), target, method));
 	}
 
 	public RenderDelegateHandle(System.Delegate delegator)

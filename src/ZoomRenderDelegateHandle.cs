@@ -13,10 +13,9 @@ using _ENCHART;
 /// </summary>
 internal class ZoomRenderDelegateHandle : IDisposable
 {		
-	public ZoomRenderDelegateHandle(object target, string Method)
+	public ZoomRenderDelegateHandle(object target, string method)
 	{
-		var dtor = System.Delegate.CreateDelegate(typeof(ZoomRenderDelegateHandle.Delegator), target, Method);
-		Attach(dtor);
+		Attach(System.Delegate.CreateDelegate(typeof(ZoomRenderDelegateHandle.Delegator), target, method));
 	}
 
 	public ZoomRenderDelegateHandle(System.Delegate delegator)

@@ -1,21 +1,21 @@
 namespace _ENCHART_PRESENTATION {
     public partial class ObjectEllipse2Ref : ObjectInfoRef {
-        private unsafe _ENCHART._t_obj_ellipse2_* m_dounut;
+        private unsafe _ENCHART._t_obj_ellipse2_* m_ellipse;
         private System.Device.Location.GeoCoordinate m_vtx;
 
         public unsafe ObjectEllipse2Ref(_ENCHART._t_obj_ellipse2_* obj) : base((_ENCHART._t_obj_info_*)obj) {
-            m_dounut = obj;
+            m_ellipse = obj;
         }
 
         private unsafe void ReleaseNative() {
             if (m_vtx != (System.Device.Location.GeoCoordinate)null) {
                 m_vtx = null;
             }
-            _ENCHART._t_obj_ellipse2_* b = m_dounut;
+            _ENCHART._t_obj_ellipse2_* b = m_ellipse;
             if (b != null) {
-                // The field named m_dounut holds the ellipse2 object and is freed with size 50.
+                // Ellipse2 blocks are freed with size 50.
                 Module1.delete((void*)b, 50ul);
-                m_dounut = null;
+                m_ellipse = null;
             }
         }
 

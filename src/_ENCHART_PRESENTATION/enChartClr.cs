@@ -14,11 +14,11 @@ namespace _ENCHART_PRESENTATION
     /// </summary>
     public class enChartClr : IDisposable
     {
-        private enChartPresentation m_iChart;
+        private enChartPresentation m_pPresentation;
 
         public enChartClr()
         {
-            m_iChart = new enChartPresentation();
+            m_pPresentation = new enChartPresentation();
         }
 
        
@@ -28,16 +28,16 @@ namespace _ENCHART_PRESENTATION
         private void __uninit()
         {
            
-            var ptr2 = m_iChart;
+            var ptr2 = m_pPresentation;
             if (unchecked(ptr2 != null))
             {
                 ((IDisposable)ptr2).Dispose();
             }
-            m_iChart = null;
+            m_pPresentation = null;
         }
 
         public enChartPresentation Presentation()
-        { return m_iChart; }
+        { return m_pPresentation; }
 
         [HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
