@@ -36,12 +36,12 @@ namespace _ENCHART_PRESENTATION
         /// </summary>
         public static AreaLayerRef Create(IEnChart* iChart)
         {
-            return iChart != null ? new AreaLayerRef(iChart) : (AreaLayerRef)null;
+            return iChart != null ? new AreaLayerRef(iChart) : null;
         }
 
         public static AreaLayerRef CreateWidthLayerID(IEnChart* iChart, byte layerid)
         {
-            return iChart != null ? new AreaLayerRef(iChart, layerid) : (AreaLayerRef)null;
+            return iChart != null ? new AreaLayerRef(iChart, layerid) : null;
         }
 
         /// <summary>
@@ -50,10 +50,9 @@ namespace _ENCHART_PRESENTATION
         /// </summary>
         public short SetUseSubBrightness(short fuse)
         {
-            var ptr = m_iLayer;
             int num;
-            if (unchecked(ptr != null))
-                num = Module1.SetUseSubBrightness((IEnChartLayer*)ptr, (int)fuse);
+            if (m_iLayer != null)
+                num = Module1.SetUseSubBrightness((IEnChartLayer*)m_iLayer, fuse);
             else
                 num = 0;
             // Keeps this wrapper reachable until the native call has returned, so no finalizer

@@ -14,13 +14,7 @@ namespace _ENCHART_PRESENTATION {
         /// Returns null when iChart is null, so callers must check the result before use.
         /// </summary>
         public static unsafe EnChartRef Create(_ENCHART.IEnChart* iChart) {
-            EnChartRef b;
-            if (iChart != null) {
-                b = new EnChartRef(iChart);
-            } else {
-                b = null;
-            }
-            return b;
+            return iChart != null ? new EnChartRef(iChart) : null;
         }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

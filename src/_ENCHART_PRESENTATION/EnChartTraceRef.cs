@@ -12,13 +12,7 @@ namespace _ENCHART_PRESENTATION {
         /// Returns null for a null chart pointer instead of throwing.
         /// </summary>
         public static unsafe EnChartTraceRef Create(_ENCHART.IEnChart* iChart) {
-            EnChartTraceRef b;
-            if (iChart != null) {
-                b = new EnChartTraceRef(iChart);
-            } else {
-                b = null;
-            }
-            return b;
+            return iChart != null ? new EnChartTraceRef(iChart) : null;
         }
 
         protected virtual void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing) {

@@ -38,7 +38,7 @@ namespace _ENCHART_PRESENTATION
         }
         public static LayerMgrRef Create(IEnChart* iChart)
         {
-            return iChart != null ? new LayerMgrRef(iChart) : (LayerMgrRef)null;
+            return iChart != null ? new LayerMgrRef(iChart) : null;
         }
 
         /// <summary>
@@ -46,37 +46,32 @@ namespace _ENCHART_PRESENTATION
         /// </summary>
         public AreaLayerRef GetUserLayer(byte layerId)
         {
-            checked
+            if (layerId >= 8 && layerId <= 254)
             {
-                if ((int)layerId >= 8 && (int)layerId <= 254)
+                if (m_iLayerMgr != null)
                 {
-                    var ptr = m_iLayerMgr;
-                    if (unchecked(ptr != null))
+                    // Creates each layer wrapper once and caches it, so repeated calls with
+                    // one id return the same object.
+                    if (!m_dictLayer.ContainsKey(layerId))
                     {
-                        // Creates each layer wrapper once and caches it, so repeated calls with
-                        // one id return the same object.
-                        if (!m_dictLayer.ContainsKey(layerId))
-                        {
-                            var ptr2 = m_iChart;
-                            AreaLayerRef areaLayerRef;
-                            // A null chart caches a null entry, and later calls for that id keep
-                            // returning null.
-                            if (unchecked(ptr2 != null))
-                                areaLayerRef = AreaLayerRef.CreateWidthLayerID(ptr2, layerId);
-                            else
-                                areaLayerRef = (AreaLayerRef)null;
-                            m_dictLayer.Add(layerId, areaLayerRef);
-                        }
-                        AreaLayerRef result = m_dictLayer[layerId];
-                        GC.KeepAlive((object)this);
-                        return result;
+                        AreaLayerRef areaLayerRef;
+                        // A null chart caches a null entry, and later calls for that id keep
+                        // returning null.
+                        if (m_iChart != null)
+                            areaLayerRef = AreaLayerRef.CreateWidthLayerID(m_iChart, layerId);
+                        else
+                            areaLayerRef = null;
+                        m_dictLayer.Add(layerId, areaLayerRef);
                     }
-                    // No layer manager means null for every id, and nothing is cached.
+                    AreaLayerRef result = m_dictLayer[layerId];
                     GC.KeepAlive((object)this);
-                    return (AreaLayerRef)null;
+                    return result;
                 }
-                return (AreaLayerRef)null;
+                // No layer manager means null for every id, and nothing is cached.
+                GC.KeepAlive((object)this);
+                return null;
             }
+            return null;
         }
 
         protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -8,13 +8,12 @@ namespace _ENCHART_PRESENTATION {
         }
 
         private unsafe void ReleaseNative() {
-            if (m_vtx != (System.Device.Location.GeoCoordinate)null) {
+            if (m_vtx != null) {
                 m_vtx = null;
             }
-            _ENCHART._t_obj_ellipse2_* b = m_ellipse;
-            if (b != null) {
+            if (m_ellipse != null) {
                 // Ellipse2 blocks are freed with size 50.
-                Module1.delete((void*)b, 50ul);
+                Module1.delete(m_ellipse, 50ul);
                 m_ellipse = null;
             }
         }

@@ -46,20 +46,16 @@ namespace _ENCHART_PRESENTATION
       
         private void __uninit()
         {
-            checked
+            if (m_vtx != null)
             {
-                if (m_vtx != null)
-                {
-                    m_vtx = null;
-                }
+                m_vtx = null;
+            }
 
-                _ENCHART._t_obj_image_* ptr = m_image;
-                // Guard plus reset keeps a second Dispose from deleting the image block again.
-                if (unchecked(ptr != null))
-                {
-                    Module1.delete((void*)ptr, 354uL);
-                    m_image = null;
-                }
+            // Guard plus reset keeps a second Dispose from deleting the image block again.
+            if (m_image != null)
+            {
+                Module1.delete(m_image, 354uL);
+                m_image = null;
             }
         }
         private _ENCHART._t_obj_image_* m_image;

@@ -11,17 +11,14 @@ namespace _ENCHART_PRESENTATION {
         /// The vertex list is emptied and released before the native line is freed.
         /// </summary>
         private unsafe void ReleaseNative() {
-            _ENCHART._t_obj_line_* b;
-            System.Collections.Generic.List<System.Device.Location.GeoCoordinate> h = m_vtx;
-            if (h != null) {
-                h.Clear();
+            if (m_vtx != null) {
+                m_vtx.Clear();
                 m_vtx = null;
             }
-            b = m_line;
-            if (b != null) {
+            if (m_line != null) {
                 // The size 60 must match the native line type; a different type needs its own
                 // size.
-                Module1.delete((void*)b, 60ul);
+                Module1.delete(m_line, 60ul);
                 m_line = null;
             }
         }

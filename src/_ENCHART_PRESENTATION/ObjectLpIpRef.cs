@@ -47,24 +47,20 @@ namespace _ENCHART_PRESENTATION
         
         private void __uninit()
         {
-            checked
+            if (m_lpvtx != null)
             {
-                if (m_lpvtx != null)
-                {
-                    m_lpvtx = null;
-                }
-                if (m_ipvtx != null)
-                {
-                    m_ipvtx = null;
-                }
+                m_lpvtx = null;
+            }
+            if (m_ipvtx != null)
+            {
+                m_ipvtx = null;
+            }
 
-                var ptr = m_lpip;
-                // Guard plus reset keeps a second Dispose from deleting the block again.
-                if (unchecked(ptr != null))
-                {
-                    Module1.delete((void*)ptr, 603uL);
-                    m_lpip = null;
-                }
+            // Guard plus reset keeps a second Dispose from deleting the block again.
+            if (m_lpip != null)
+            {
+                Module1.delete(m_lpip, 603uL);
+                m_lpip = null;
             }
         }
         private _ENCHART._t_obj_lp_ip_* m_lpip;

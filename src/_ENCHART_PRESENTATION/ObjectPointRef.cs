@@ -12,12 +12,11 @@ namespace _ENCHART_PRESENTATION {
         /// set to null after delete so a second Dispose skips it.
         /// </summary>
         private unsafe void ReleaseNative() {
-            if (m_vtx != (System.Device.Location.GeoCoordinate)null) {
+            if (m_vtx != null) {
                 m_vtx = null;
             }
-            _ENCHART._t_obj_point_* b = m_obj;
-            if (b != null) {
-                Module1.delete((void*)b, 44ul);
+            if (m_obj != null) {
+                Module1.delete(m_obj, 44ul);
                 m_obj = null;
             }
         }

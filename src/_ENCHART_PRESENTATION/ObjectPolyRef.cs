@@ -48,21 +48,17 @@ namespace _ENCHART_PRESENTATION
         
         private void __uninit()
         {
-            checked
+            if (m_vtx != null)
             {
-                if (m_vtx != null)
-                {
-                    m_vtx.Clear();
-                    m_vtx = null;
-                }
+                m_vtx.Clear();
+                m_vtx = null;
+            }
 
-                _ENCHART._t_obj_poly_* ptr = m_poly;
-                // The pointer is nulled after delete, so a repeated Dispose skips this block.
-                if (unchecked(ptr != null))
-                {
-                    Module1.delete((void*)ptr, 524302uL);
-                    m_poly = null;
-                }
+            // The pointer is nulled after delete, so a repeated Dispose skips this block.
+            if (m_poly != null)
+            {
+                Module1.delete(m_poly, 524302uL);
+                m_poly = null;
             }
         }
         private _ENCHART._t_obj_poly_* m_poly;

@@ -45,20 +45,16 @@ namespace _ENCHART_PRESENTATION
  
         private void __uninit()
         {
-            checked
+            if (m_vtx != null)
             {
-                if (m_vtx != null)
-                {
-                    m_vtx = null;
-                }
+                m_vtx = null;
+            }
 
-                _ENCHART._t_obj_range_circle2_* ptr = m_obj;
-                // Guard plus reset keeps a second Dispose from deleting the circle block again.
-                if (unchecked(ptr != null))
-                {
-                    Module1.delete((void*)ptr, 58uL);
-                    m_obj = null;
-                }
+            // Guard plus reset keeps a second Dispose from deleting the circle block again.
+            if (m_obj != null)
+            {
+                Module1.delete(m_obj, 58uL);
+                m_obj = null;
             }
         }
         private _ENCHART._t_obj_range_circle2_* m_obj;

@@ -52,22 +52,18 @@ namespace _ENCHART_PRESENTATION
         
         private void __uninit()
         {
-            checked
+            if (m_vtx != null)
             {
-                if (m_vtx != null)
-                {
-                    m_vtx.Clear();
-                    m_vtx = null;
-                }
+                m_vtx.Clear();
+                m_vtx = null;
+            }
 
-                _ENCHART._t_obj_rect_* ptr = m_rect;
-                // Null check lets Dispose run twice without a double delete, because the pointer
-                // is cleared after freeing.
-                if (unchecked(ptr != null))
-                {
-                    Module1.delete((void*)ptr, 62uL);
-                    m_rect = null;
-                }
+            // Null check lets Dispose run twice without a double delete, because the pointer
+            // is cleared after freeing.
+            if (m_rect != null)
+            {
+                Module1.delete(m_rect, 62uL);
+                m_rect = null;
             }
         }
         private List<GeoCoordinate> m_vtx;

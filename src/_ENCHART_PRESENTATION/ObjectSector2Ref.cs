@@ -8,13 +8,12 @@ namespace _ENCHART_PRESENTATION {
         }
 
         private unsafe void ReleaseNative() {
-            if (m_vtx != (System.Device.Location.GeoCoordinate)null) {
+            if (m_vtx != null) {
                 m_vtx = null;
             }
-            _ENCHART._t_obj_sector2_* b = m_sector;
-            if (b != null) {
+            if (m_sector != null) {
                 // Set to null after delete so Dispose can be called twice.
-                Module1.delete((void*)b, 58ul);
+                Module1.delete(m_sector, 58ul);
                 m_sector = null;
             }
         }

@@ -8,14 +8,12 @@ namespace _ENCHART_PRESENTATION {
         }
 
         private unsafe void ReleaseNative() {
-            if (m_vtx != (System.Device.Location.GeoCoordinate)null) {
+            if (m_vtx != null) {
                 m_vtx = null;
             }
-            _ENCHART._t_obj_sector_* b = m_sector;
-            if (b != null) {
-                // Size 54 here is the sector size and is separate from the sector2 size of 58
-                // below.
-                Module1.delete((void*)b, 54ul);
+            if (m_sector != null) {
+                // Size 54 here is the sector size and is separate from the sector2 size of 58.
+                Module1.delete(m_sector, 54ul);
                 m_sector = null;
             }
         }

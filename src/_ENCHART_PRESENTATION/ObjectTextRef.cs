@@ -46,20 +46,16 @@ namespace _ENCHART_PRESENTATION
         
         private void __uninit()
         {
-            checked
+            if (m_vtx != null)
             {
-                if (m_vtx != null)
-                {
-                    m_vtx = null;
-                }
+                m_vtx = null;
+            }
 
-                _ENCHART._t_obj_text_* ptr = m_obj;
-                // Guard plus reset keeps a second Dispose from deleting the text block again.
-                if (unchecked(ptr != null))
-                {
-                    Module1.delete((void*)ptr, 304uL);
-                    m_obj = null;
-                }
+            // Guard plus reset keeps a second Dispose from deleting the text block again.
+            if (m_obj != null)
+            {
+                Module1.delete(m_obj, 304uL);
+                m_obj = null;
             }
         }
         private _ENCHART._t_obj_text_* m_obj;

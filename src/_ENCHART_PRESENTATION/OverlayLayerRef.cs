@@ -27,7 +27,7 @@ namespace _ENCHART_PRESENTATION
         /// </summary>
         public static OverlayLayerRef Create(IEnChart* iChart)
         {
-            return iChart != null ? new OverlayLayerRef(iChart) : (OverlayLayerRef)null;
+            return iChart != null ? new OverlayLayerRef(iChart) : null;
         }
 
 

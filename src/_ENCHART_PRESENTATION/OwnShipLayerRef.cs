@@ -27,7 +27,7 @@ namespace _ENCHART_PRESENTATION
         /// </summary>
         public static OwnShipLayerRef Create(IEnChart* iChart)
         {
-            return iChart != null ? new OwnShipLayerRef(iChart) : (OwnShipLayerRef)null;
+            return iChart != null ? new OwnShipLayerRef(iChart) : null;
         }
 
         private void __uninit()

@@ -29,7 +29,7 @@ namespace _ENCHART_PRESENTATION
         /// </summary>
         public static RenderOptionRef Create(IEnChart* iChart)
         {
-            return iChart != null ? new RenderOptionRef(iChart) : (RenderOptionRef)null;
+            return iChart != null ? new RenderOptionRef(iChart) : null;
         }
 
         private void __uninit()

@@ -19,12 +19,11 @@ namespace _ENCHART_PRESENTATION
 
         private void ReleaseKey()
         {
-            ulong locCopy = m_ulKey;
             // Zero means no native handle, and resetting it after the destroy call makes repeated
             // Dispose calls do nothing.
-            if (locCopy != 0)
+            if (m_ulKey != 0)
             {
-                enSoundgDestroy(locCopy);
+                enSoundgDestroy(m_ulKey);
                 m_ulKey = 0;
             }
         }

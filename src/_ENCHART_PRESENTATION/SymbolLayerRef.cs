@@ -30,7 +30,7 @@ namespace _ENCHART_PRESENTATION
         /// </summary>
         public static SymbolLayerRef Create(IEnChart* iChart, CEnChartBase* iBase)
         {
-            return iChart != null ? new SymbolLayerRef(iChart, iBase) : (SymbolLayerRef)null;
+            return iChart != null ? new SymbolLayerRef(iChart, iBase) : null;
         }
 
         /// <summary>
@@ -39,11 +39,10 @@ namespace _ENCHART_PRESENTATION
         /// </summary>
         public short SetUseSubBrightness(short fuse)
         {
-            var ptr = m_iLayer;
             int num;
-            if (unchecked(ptr != null))
+            if (m_iLayer != null)
             {
-                num = Module1.SetUseSubBrightness((IEnChartLayer*)ptr, (int)fuse);
+                num = Module1.SetUseSubBrightness((IEnChartLayer*)m_iLayer, fuse);
             }
             else
                 num = 0;

@@ -28,10 +28,9 @@ namespace _ENCHART_PRESENTATION
         private void __uninit()
         {
            
-            var ptr2 = m_pPresentation;
-            if (unchecked(ptr2 != null))
+            if (m_pPresentation != null)
             {
-                ((IDisposable)ptr2).Dispose();
+                m_pPresentation.Dispose();
             }
             m_pPresentation = null;
         }

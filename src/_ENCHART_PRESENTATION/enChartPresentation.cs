@@ -48,10 +48,9 @@ namespace _ENCHART_PRESENTATION
         /// </summary>
         private void __uninit()
         {
-            var ptr = m_iChart;
-            if (unchecked(ptr != null))
+            if (m_iChart != null)
             {
-                CEnChartBase.Destroy(ptr);
+                CEnChartBase.Destroy(m_iChart);
                 m_iChart = null;
             }
             foreach (IDisposable part in new IDisposable[] { renderDelegate, renderZoomDelegate, m_pChart, m_pLayerMgr,
@@ -66,12 +65,12 @@ namespace _ENCHART_PRESENTATION
         public event RenderEvent OnRenderEvent {
             add
             {
-                this.renderEvent = (RenderEvent)(global::System.Delegate.Combine((global::System.Delegate) this.renderEvent, (global::System.Delegate) value));
+                this.renderEvent = (RenderEvent)(global::System.Delegate.Combine(this.renderEvent, value));
                 GC.KeepAlive((object)this);
             }
             remove
             {
-                this.renderEvent = (RenderEvent)(global::System.Delegate.Remove((global::System.Delegate) this.renderEvent, (global::System.Delegate) value));
+                this.renderEvent = (RenderEvent)(global::System.Delegate.Remove(this.renderEvent, value));
                 GC.KeepAlive((object)this);
             }
         }
@@ -82,12 +81,12 @@ namespace _ENCHART_PRESENTATION
         public event RenderEvent OnZoomRenderEvent {
             add
             {
-                this.renderZoomEvent = (RenderEvent)(global::System.Delegate.Combine((global::System.Delegate) this.renderZoomEvent, (global::System.Delegate) value));
+                this.renderZoomEvent = (RenderEvent)(global::System.Delegate.Combine(this.renderZoomEvent, value));
                 GC.KeepAlive((object)this);
             }
             remove
             {
-                this.renderZoomEvent = (RenderEvent)(global::System.Delegate.Remove((global::System.Delegate) this.renderZoomEvent, (global::System.Delegate) value));
+                this.renderZoomEvent = (RenderEvent)(global::System.Delegate.Remove(this.renderZoomEvent, value));
                 GC.KeepAlive((object)this);
             }
         }
@@ -192,7 +191,7 @@ namespace _ENCHART_PRESENTATION
         {
             int num = (int)sz;
             var array = new byte[num];
-            Marshal.Copy((IntPtr)(void*)data, array, 0, num);
+            Marshal.Copy((IntPtr)data, array, 0, num);
             GC.KeepAlive((object)this);
             return array;
         }
@@ -203,7 +202,7 @@ namespace _ENCHART_PRESENTATION
         /// </summary>
         private unsafe void Render(byte* byteBuf, int* width, int* height, short* stride)
         {
-            raise_OnRenderEvent(new IntPtr((void*)byteBuf), *width, *height, *stride);
+            raise_OnRenderEvent(new IntPtr(byteBuf), *width, *height, *stride);
             GC.KeepAlive((object)this);
         }
 
@@ -212,7 +211,7 @@ namespace _ENCHART_PRESENTATION
         /// </summary>
         private void RenderZoom(byte* byteBuf, int* width, int* height, short* stride, LL_RECT* llrect)
         {
-            raise_OnZoomRenderEvent(new IntPtr((void*)byteBuf), *width, *height, *stride);
+            raise_OnZoomRenderEvent(new IntPtr(byteBuf), *width, *height, *stride);
             GC.KeepAlive((object)this);
         }
 
